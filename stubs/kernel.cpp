@@ -54,6 +54,11 @@ Obj::~Obj() {
 
 void Obj::cls(const char* typeName) { type = typeNamed(typeName, type); }
 
+bool Obj::isA(const std::string& typeName) const {
+  for (Type* t = type; t; t = t->parent) if (t->name == typeName) return true;
+  return false;
+}
+
 bool Obj::handle(Event* e) {
   events.push_back(e);
   return true;
@@ -163,9 +168,7 @@ GET(Obj, vrObject_GetType, void*, s->type)
 GET(Obj, vrObject_GetTypeName, char*, dup(s->type->name))
 FN(void, Obj, vrObject_SetType__SWIG_0, (void* self_, const char* t), REQ(t) s->type = typeNamed(t, s->type);)
 FN(void, Obj, vrObject_SetType__SWIG_1, (void* self_, Type* t), if (t) s->type = t;)
-FN(int, Obj, vrObject_IsA__SWIG_0, (void* self_, const char* t), REQ(t)
-   for (Type* x = s->type; x; x = x->parent) if (x->name == t) return 1;
-   return 0;)
+FN(int, Obj, vrObject_IsA__SWIG_0, (void* self_, const char* t), REQ(t) return s->isA(t);)
 FN(int, Obj, vrObject_IsA__SWIG_1, (void* self_, Type* t), return t && isA(s->type, t);)
 GET(Obj, vrObject_ToString, char*, dup(describe(s)))
 GET(Obj, vrObject_Serialize, char*, dup(describe(s)))

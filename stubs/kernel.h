@@ -29,6 +29,10 @@ extern std::recursive_mutex g_mutex;
 #define PROP(T, cls, Name, type, field) \
   FN(void, T, cls##_Set##Name, (void* self_, type v), s->field = v;) \
   FN(type, T, cls##_Get##Name, (void* self_), return s->field;)
+// A public data member, read and written as cls_field_get and cls_field_set.
+#define FIELD(T, cls, field, type) \
+  FN(void, T, cls##_##field##_set, (void* self_, type v), s->field = v;) \
+  FN(type, T, cls##_##field##_get, (void* self_), return s->field;)
 #define GET(T, name, type, expr) FN(type, T, name, (void* self_), return expr;)
 #define UPCAST(cls) SF(void*, cls##_SWIGUpcast, (void* p), return p;)
 #define DELETE(cls) SF(void, delete_##cls, (void* p), delete (Ref*)p;)
@@ -58,6 +62,12 @@ struct V3 { float x = 0, y = 0, z = 0; };
 struct V4 { float x = 0, y = 0, z = 0, w = 0; };
 struct Quat { float x = 0, y = 0, z = 0, w = 1; };
 struct Mat { float m[16] = {1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1}; };
+Mat mul(const Mat& a, const Mat& b);
+Mat inverse(const Mat& a);
+inline V3 pos(const Mat& a) { return {a.m[3], a.m[7], a.m[11]}; }
+inline void setPos(Mat& a, V3 p) { a.m[3] = p.x; a.m[7] = p.y; a.m[11] = p.z; }
+Quat rot(const Mat& a);
+void setRot(Mat& a, Quat q);
 
 struct Value {
   int type = 0;  // a vrValueType
@@ -105,6 +115,7 @@ struct Obj : Sender {
   Obj(const char* n);
   ~Obj();
   void cls(const char* typeName);  // the object's class, derived from its current type
+  bool isA(const std::string& typeName) const;
   bool handle(Event* e) override;
   virtual void broadcast(Event* e);
   virtual void clearEvents();
@@ -112,6 +123,18 @@ struct Obj : Sender {
   void forget(Ref* dead) override;
 };
 Obj* findObject(const std::string& name);
+
+struct Node : Obj {
+  Node* parent = nullptr;
+  std::vector<Node*> children;
+  Mat local;
+  bool dirty = false, filtered = false, useTracker[6] = {true, true, true, true, true, true};
+  Obj *tracker = nullptr, *filter = nullptr;
+  Node(const char* n) : Obj(n) { cls("vrNode3D"); }
+  Mat world() const { return parent ? mul(parent->world(), local) : local; }
+  void setWorld(const Mat& w) { local = parent ? mul(inverse(parent->world()), w) : w; dirty = true; }
+  void forget(Ref* dead) override;
+};
 
 // Makes an object of class T named n, or leaves an ArgumentNullException pending for a null n.
 template <class T, class... A> T* make(const char* n, A... a) {
