@@ -27,6 +27,13 @@ struct Command : Obj {
   void forget(Ref* dead) override { Obj::forget(dead); drop(doer, dead); drop(undoer, dead); }
 };
 
+Value doCommand(Obj* command, const Value& v) {
+  Command* c = (Command*)command;
+  c->last = v;
+  c->done = true;
+  return c->run();
+}
+
 SF(void*, new_vrCommandDirectorInterface, (), return new Director;)
 DELETE(vrCommandDirectorInterface)
 FN(void, Director, vrCommandDirectorInterface_director_connect, (void* self_, DirectorCallback cb), s->callback = cb;)
@@ -42,9 +49,6 @@ DELETE(vrCommandBase)
 UPCAST(vrCommandBase)
 PROP(Command, vrCommandBase, Flags, unsigned, flags)
 GET(Command, vrCommandBase_IsUndoable, int, s->undoer != nullptr)
-FN(void*, Command, vrCommandBase_Do, (void* self_, Value* v), REQ(v)
-   s->last = *v;
-   s->done = true;
-   return new Value(s->run());)
+FN(void*, Command, vrCommandBase_Do, (void* self_, Value* v), REQ(v) return new Value(doCommand(s, *v));)
 FN(void, Command, vrCommandBase_Undo, (void* self_), if (s->done && s->undoer) s->undoer->call(&s->last);)
 GET(Command, vrCommandBase_Redo, void*, new Value(s->done ? s->run() : Value()))

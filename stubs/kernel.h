@@ -55,6 +55,46 @@ template <class T> void drop(std::vector<T*>& v, Ref* dead) {
 template <class T> void drop(T*& p, Ref* dead) { if ((Ref*)p == dead) p = nullptr; }
 template <class T> T* at(std::vector<T*>& v, unsigned i) { return i < v.size() ? v[i] : nullptr; }
 
+// Links of a tree whose nodes have parent and children members. With update false, only the side
+// the call is made on changes. No node can go below itself.
+template <class T> bool below(T* n, T* root) {
+  if (n == root) return true;
+  for (T* c : root->children) if (below(n, c)) return true;
+  for (T* p = n->parent; p; p = p->parent) if (p == root) return true;
+  return false;
+}
+template <class T> void setParent(T* s, T* p, bool update) {
+  if (p && below(p, s)) return;
+  if (update && s->parent) drop(s->parent->children, s);
+  s->parent = p;
+  if (update && p) { drop(p->children, s); p->children.push_back(s); }
+}
+template <class T> void addChild(T* s, T* c, bool update) {
+  if (!c || below(s, c)) return;
+  drop(s->children, c);
+  s->children.push_back(c);
+  if (update && c->parent != s) {
+    if (c->parent) drop(c->parent->children, c);
+    c->parent = s;
+  }
+}
+template <class T> bool removeChild(T* s, T* c) {
+  size_t n = s->children.size();
+  drop(s->children, c);
+  if (n == s->children.size()) return false;
+  if (c->parent == s) c->parent = nullptr;
+  return true;
+}
+template <class T> void removeAllChildren(T* s) {
+  for (T* c : s->children) if (c->parent == s) c->parent = nullptr;
+  s->children.clear();
+}
+template <class T> T* childNamed(T* s, const std::string& n, bool deep) {
+  for (T* c : s->children) if (c->name == n) return c;
+  if (deep) for (T* c : s->children) if (T* f = childNamed(c, n, true)) return f;
+  return nullptr;
+}
+
 // Math: single precision, matrices row-major with the translation in column 3, points as column
 // vectors, so a parent's world matrix times a child's local matrix is the child's world matrix.
 struct V2 { float x = 0, y = 0; };
@@ -123,6 +163,7 @@ struct Obj : Sender {
   void forget(Ref* dead) override;
 };
 Obj* findObject(const std::string& name);
+Value doCommand(Obj* command, const Value& v);  // Do on a vrCommand
 
 struct Node : Obj {
   Node* parent = nullptr;

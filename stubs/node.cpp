@@ -155,36 +155,6 @@ static void rotateIn(Node* s, Quat q, const Mat& f) {
 
 static Mat worldOf(Node* n) { return n ? n->world() : Mat(); }
 
-static bool below(Node* n, Node* root) {
-  if (n == root) return true;
-  for (Node* c : root->children) if (below(n, c)) return true;
-  for (Node* p = n->parent; p; p = p->parent) if (p == root) return true;
-  return false;
-}
-
-static void setParent(Node* s, Node* p, bool update) {
-  if (p && below(p, s)) return;  // a node cannot go below itself
-  if (update && s->parent) drop(s->parent->children, s);
-  s->parent = p;
-  if (update && p) p->children.push_back(s);
-}
-
-static void addChild(Node* s, Node* c, bool update) {
-  if (!c || below(s, c)) return;
-  drop(s->children, c);
-  s->children.push_back(c);
-  if (update && c->parent != s) {
-    if (c->parent) drop(c->parent->children, c);
-    c->parent = s;
-  }
-}
-
-static Node* byName(Node* s, const std::string& n, bool deep) {
-  for (Node* c : s->children) if (c->name == n) return c;
-  if (deep) for (Node* c : s->children) if (Node* f = byName(c, n, true)) return f;
-  return nullptr;
-}
-
 static void dump(Node* s, int level, std::string& out) {
   out += std::string(2 * std::max(level, 0), ' ') + s->name + " (" + s->type->name + ")\n";
   for (Node* c : s->children) dump(c, level + 1, out);
@@ -205,18 +175,11 @@ FN(void, Node, vrNode3D_SetParent__SWIG_1, (void* self_, Node* p, int update), s
 GET(Node, vrNode3D_GetParent, void*, s->parent)
 FN(void, Node, vrNode3D_AddChild__SWIG_0, (void* self_, Node* c), addChild(s, c, true);)
 FN(void, Node, vrNode3D_AddChild__SWIG_1, (void* self_, Node* c, int update), addChild(s, c, update);)
-FN(int, Node, vrNode3D_RemoveChild, (void* self_, Node* c),
-   size_t n = s->children.size();
-   drop(s->children, c);
-   if (n == s->children.size()) return 0;
-   if (c->parent == s) c->parent = nullptr;
-   return 1;)
-FN(void, Node, vrNode3D_RemoveAllChildren, (void* self_),
-   for (Node* c : s->children) if (c->parent == s) c->parent = nullptr;
-   s->children.clear();)
+FN(int, Node, vrNode3D_RemoveChild, (void* self_, Node* c), return removeChild(s, c);)
+FN(void, Node, vrNode3D_RemoveAllChildren, (void* self_), removeAllChildren(s);)
 FN(void*, Node, vrNode3D_GetChild__SWIG_0, (void* self_, unsigned i), return at(s->children, i);)
-FN(void*, Node, vrNode3D_GetChild__SWIG_1, (void* self_, const char* n), REQ(n) return byName(s, n, false);)
-FN(void*, Node, vrNode3D_GetChildByName, (void* self_, const char* n), REQ(n) return byName(s, n, true);)
+FN(void*, Node, vrNode3D_GetChild__SWIG_1, (void* self_, const char* n), REQ(n) return childNamed(s, n, false);)
+FN(void*, Node, vrNode3D_GetChildByName, (void* self_, const char* n), REQ(n) return childNamed(s, n, true);)
 GET(Node, vrNode3D_GetChildrenNb, unsigned, (unsigned)s->children.size())
 FN(int, Node, vrNode3D_IsChildOf, (void* self_, Node* n),
    for (Node* p = s->parent; p; p = p->parent) if (p == n) return 1;
