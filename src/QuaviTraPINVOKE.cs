@@ -119,6 +119,7 @@ class QuaviTraPINVOKE {
   [DllImport(DllName)] public static extern void delete_vrClusterClient(HandleRef jarg1);
   [DllImport(DllName)] public static extern IntPtr vrClusterClient_SWIGUpcast(IntPtr jarg1);
   [DllImport(DllName)] public static extern void delete_vrClusterCommand(HandleRef jarg1);
+  [DllImport(DllName)] public static extern IntPtr new_vrClusterCommand(string jarg1);
   [DllImport(DllName)] public static extern void vrClusterManager_AddClusterClient(HandleRef jarg1, HandleRef jarg2);
   [DllImport(DllName)] public static extern void vrClusterManager_AddClusterServer(HandleRef jarg1, HandleRef jarg2);
   [DllImport(DllName)] public static extern void vrClusterManager_AddSynchronizedObject__SWIG_0(HandleRef jarg1, HandleRef jarg2, uint jarg3);

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// What the cluster manager is asked to run on its machines.
+/// A command line that the cluster manager is asked to run on its machines.
 /// </summary>
 public class vrClusterCommand : IDisposable {
   private HandleRef swigCPtr;
@@ -32,5 +32,9 @@ public class vrClusterCommand : IDisposable {
       }
       GC.SuppressFinalize(this);
     }
+  }
+
+  public vrClusterCommand(string iCommandLine) : this(MiddleVRPINVOKE.new_vrClusterCommand(iCommandLine), true) {
+    if (MiddleVRPINVOKE.SWIGPendingException.Pending) throw MiddleVRPINVOKE.SWIGPendingException.Retrieve();
   }
 }
