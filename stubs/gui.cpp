@@ -311,8 +311,7 @@ DELETE(vrGUIRendererWeb)
 UPCAST(vrGUIRendererWeb)
 DELETE(vrGUIRenderer)
 UPCAST(vrGUIRenderer)
-GET(GUIRenderer, vrGUIRendererWeb_GetWebView, void*, s->view)
-FN(void, GUIRenderer, vrGUIRendererWeb_SetWebView, (void* self_, WebView* v), s->view = v;)
+PROP(GUIRenderer, vrGUIRendererWeb, WebView, WebView*, view)
 FN(void, GUIRenderer, vrGUIRenderer_SetWidgetRenderer, (void* self_, Widget* w, WidgetRenderer* r),
    if (!w) return;
    if (r) s->renderers[w] = r; else s->renderers.erase(w);)

@@ -83,8 +83,7 @@ FN(void, Interaction, vrInteraction_Update, (void* self_), s->update();)
 SF(void*, new_vrInteractionVirtualHand, (const char* n), return make<VirtualHand>(n, "");)
 DELETE(vrInteractionVirtualHand)
 UPCAST(vrInteractionVirtualHand)
-FN(void, VirtualHand, vrInteractionVirtualHand_SetHandNode, (void* self_, Node* n), s->hand = n;)
-GET(VirtualHand, vrInteractionVirtualHand_GetHandNode, void*, s->hand)
+PROP(VirtualHand, vrInteractionVirtualHand, HandNode, Node*, hand)
 // The raw transform is the real hand's world transform, or the hand node's without a real hand.
 FN(void*, VirtualHand, vrInteractionVirtualHand_GetHandRawTransform, (void* self_),
    Node* n = s->realHand ? s->realHand : s->hand;
@@ -94,14 +93,11 @@ FN(void*, VirtualHand, vrInteractionVirtualHand_GetHandRawTransform, (void* self
   SF(void*, new_##cls, (const char* n), return make<VirtualHand>(n, #cls);) \
   DELETE(cls) \
   UPCAST(cls) \
-  FN(void, VirtualHand, cls##_SetRealHandNode, (void* self_, Node* n), s->realHand = n;) \
-  GET(VirtualHand, cls##_GetRealHandNode, void*, s->realHand) \
-  FN(void, VirtualHand, cls##_SetVirtualHandNode, (void* self_, Node* n), s->virtualHand = n;) \
-  GET(VirtualHand, cls##_GetVirtualHandNode, void*, s->virtualHand)
+  PROP(VirtualHand, cls, RealHandNode, Node*, realHand) \
+  PROP(VirtualHand, cls, VirtualHandNode, Node*, virtualHand)
 HANDS(vrInteractionVirtualHandDirect)
 HANDS(vrInteractionVirtualHandGogo)
-FN(void, VirtualHand, vrInteractionVirtualHandGogo_SetHeadNode, (void* self_, Node* n), s->head = n;)
-GET(VirtualHand, vrInteractionVirtualHandGogo_GetHeadNode, void*, s->head)
+PROP(VirtualHand, vrInteractionVirtualHandGogo, HeadNode, Node*, head)
 PROP(VirtualHand, vrInteractionVirtualHandGogo, GogoStartDistance, float, gogoStart)
 PROP(VirtualHand, vrInteractionVirtualHandGogo, RealDistanceMax, float, realMax)
 PROP(VirtualHand, vrInteractionVirtualHandGogo, VirtualDistanceMax, float, virtualMax)
@@ -111,10 +107,8 @@ UPCAST(vrInteractionNavigation)
 SF(void*, new_vrInteractionNavigationWandJoystick, (const char* n), return make<WandNavigation>(n);)
 DELETE(vrInteractionNavigationWandJoystick)
 UPCAST(vrInteractionNavigationWandJoystick)
-FN(void, WandNavigation, vrInteractionNavigationWandJoystick_SetDirectionReferenceNode, (void* self_, Node* n), s->direction = n;)
-GET(WandNavigation, vrInteractionNavigationWandJoystick_GetDirectionReferenceNode, void*, s->direction)
-FN(void, WandNavigation, vrInteractionNavigationWandJoystick_SetTurnAroundNode, (void* self_, Node* n), s->turnAround = n;)
-GET(WandNavigation, vrInteractionNavigationWandJoystick_GetTurnAroundNode, void*, s->turnAround)
+PROP(WandNavigation, vrInteractionNavigationWandJoystick, DirectionReferenceNode, Node*, direction)
+PROP(WandNavigation, vrInteractionNavigationWandJoystick, TurnAroundNode, Node*, turnAround)
 PROP(WandNavigation, vrInteractionNavigationWandJoystick, TranslationSpeed, float, translationSpeed)
 PROP(WandNavigation, vrInteractionNavigationWandJoystick, RotationSpeed, float, rotationSpeed)
 

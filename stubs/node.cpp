@@ -188,8 +188,7 @@ GET(Node, vrNode3D_GetParentVRSystemNode__SWIG_0, void*, vrSystemNode(s))
 FN(void*, Node, vrNode3D_FindParentByTag, (void* self_, const char* t), REQ(t)
    for (Node* p = s->parent; p; p = p->parent) if (p->tag == t) return p;
    return nullptr;)
-FN(void, Node, vrNode3D_SetTracker, (void* self_, Obj* t), s->tracker = t;)
-GET(Node, vrNode3D_GetTracker, void*, s->tracker)
+PROP(Node, vrNode3D, Tracker, Obj*, tracker)
 PROP(Node, vrNode3D, UseTrackerX, int, useTracker[0])
 PROP(Node, vrNode3D, UseTrackerY, int, useTracker[1])
 PROP(Node, vrNode3D, UseTrackerZ, int, useTracker[2])
@@ -251,8 +250,7 @@ FN(int, Node, vrNode3D_CalibrateParent, (void* self_),
 GET(Node, vrNode3D_IsFiltered, int, s->filtered)
 FN(void, Node, vrNode3D_SetFiltered__SWIG_0, (void* self_, int f), s->filtered = f;)
 FN(void, Node, vrNode3D_SetFiltered__SWIG_1, (void* self_), s->filtered = true;)
-FN(void, Node, vrNode3D_SetFilter, (void* self_, Obj* f), s->filter = f;)
-GET(Node, vrNode3D_GetFilter, void*, s->filter)
+PROP(Node, vrNode3D, Filter, Obj*, filter)
 
 // A low-pass filter: each output moves halfway from the previous output to the input, in position
 // and in orientation; the first input passes unchanged.

@@ -45,12 +45,14 @@ public class DeviceTests {
     var obj = new vrObject("O");
     var e = new vrEvent();
     obj.AddEvent(e);
-    Assert.True(obj.HandleEvent(new vrAxisEvent()));
+    var axisEvent = new vrAxisEvent();
+    Assert.True(obj.HandleEvent(axisEvent));
     Assert.Equal(2u, obj.GetEventsNb());
     Assert.NotNull(vrAxisEvent.Cast(obj.GetEvent(1)));
     Assert.Null(obj.GetEvent(2));
     obj.ClearEvents();
     Assert.Equal(0u, obj.GetEventsNb());
+    GC.KeepAlive(axisEvent);
     obj.BroadcastEvent(e);
     Assert.True(Same(obj, e.originalSource));
     Assert.Equal(1u, obj.GetEventsNb());

@@ -60,7 +60,8 @@ public class GuiTests {
 
     image.SetDistributionCodec(2); image.SetDistributionThreads(4); image.SetDistributionLossyQuality(80);
     Assert.Equal(new uint[] { 2, 4, 80 }, new[] { image.GetDistributionCodec(), image.GetDistributionThreads(), image.GetDistributionLossyQuality() });
-    Assert.True(image.HandleEvent(new vrEvent()));
+    var e = new vrEvent();
+    Assert.True(image.HandleEvent(e));
     Assert.Equal(1u, image.GetEventsNb());
   }
 

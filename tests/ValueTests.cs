@@ -129,7 +129,8 @@ public class ValueTests {
     v["q"] = new vrQuat();
     v["m"] = new vrMatrix();
     v["buf"] = new vrValue(new byte[] { 0, 255 });
-    v["obj"] = new vrValue(new vrObject("JsonTarget"));
+    var target = new vrObject("JsonTarget");
+    v["obj"] = new vrValue(target);
     vrValue list = vrValue.CreateList();
     list.AddListItem(true);
     list.AddListItem(new vrValue());
@@ -148,6 +149,7 @@ public class ValueTests {
     Assert.Contains("\"vec\":[0.1,2,3]", plain);
     Assert.True(vrValue.FromJSON(plain)["vec"].IsList());
     Assert.Equal("\u00e9\ud83d\ude00", vrValue.FromJSON("\"\\u00e9\\ud83d\\ude00\"").GetString());
+    GC.KeepAlive(target);
   }
 
   [Fact]
