@@ -77,6 +77,7 @@ FN(int, Interaction, vrInteraction_HasTag, (void* self_, const char* t), REQ(t)
 FN(int, Interaction, vrInteraction_TagsContain, (void* self_, const char* t), REQ(t)
    for (auto& tag : s->tags) if (tag.find(t) != std::string::npos) return 1;
    return 0;)
+// Nothing in the API deactivates an interaction, so each one is active.
 GET(Interaction, vrInteraction_IsActive, int, true)
 FN(void, Interaction, vrInteraction_Update, (void* self_), s->update();)
 

@@ -117,7 +117,6 @@ std::string toJSON(const Value& v, bool extended, bool maxPrecision) {
 
 struct Parser {
   const char* p;
-  const char* start;
   bool failed = false;
 
   void ws() { while (*p == ' ' || *p == '\t' || *p == '\n' || *p == '\r') ++p; }
@@ -244,7 +243,7 @@ struct Parser {
 };
 
 Value* fromJSON(const char* text) {
-  Parser ps{text, text};
+  Parser ps{text};
   auto v = std::make_unique<Value>();
   if (ps.value(*v)) ps.ws();
   if (ps.failed || *ps.p) {
