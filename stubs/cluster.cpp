@@ -33,6 +33,9 @@ struct ClusterManager : Obj {
     for (ClusterNode* c : clients) if (c->name == n) return c;
     return nullptr;
   }
+  void synchronize(Obj* o, unsigned time) {
+    if (o) { drop(synced[time], o); synced[time].push_back(o); }
+  }
   ClusterNode* mine() { return server && !id.empty() && server->name == id ? server : client(id); }
   bool consistent() {
     std::vector<std::string> names;
@@ -70,10 +73,8 @@ FN(void, ClusterManager, vrClusterManager_PostFrameUpdate, (void* self_), )
 FN(void, ClusterManager, vrClusterManager_SwapLock, (void* self_), )
 GET(ClusterManager, vrClusterManager_CheckConsistency, int, s->consistent())
 GET(ClusterManager, vrClusterManager_GetInfoString, char*, dup(s->info()))
-FN(void, ClusterManager, vrClusterManager_AddSynchronizedObject__SWIG_0, (void* self_, Obj* o, unsigned t),
-   if (o) { drop(s->synced[t], o); s->synced[t].push_back(o); })
-FN(void, ClusterManager, vrClusterManager_AddSynchronizedObject__SWIG_1, (void* self_, Obj* o),
-   if (o) { drop(s->synced[0], o); s->synced[0].push_back(o); })
+FN(void, ClusterManager, vrClusterManager_AddSynchronizedObject__SWIG_0, (void* self_, Obj* o, unsigned t), s->synchronize(o, t);)
+FN(void, ClusterManager, vrClusterManager_AddSynchronizedObject__SWIG_1, (void* self_, Obj* o), s->synchronize(o, 0);)
 FN(void, ClusterManager, vrClusterManager_RemoveSynchronizedObject, (void* self_, Obj* o), for (auto& t : s->synced) drop(t.second, o);)
 FN(unsigned, ClusterManager, vrClusterManager_GetSynchronizedObjectsNb__SWIG_0, (void* self_, unsigned t), return (unsigned)s->synced[t].size();)
 GET(ClusterManager, vrClusterManager_GetSynchronizedObjectsNb__SWIG_1, unsigned, (unsigned)s->synced[0].size())

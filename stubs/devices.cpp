@@ -52,6 +52,7 @@ struct Buttons : Device {
   Buttons(const char* n) : Device(n) { cls("vrButtons"); }
   void resize(unsigned n) { names.resize(n); pressed.resize(n); toggledPressed.resize(n); toggledReleased.resize(n); }
   bool has(unsigned i) { return i < pressed.size(); }
+  bool isPressed(unsigned i) { return has(i) && pressed[i]; }
 
   void setPressed(unsigned i, bool p) {
     if (!has(i) || pressed[i] == p) return;
@@ -80,6 +81,8 @@ struct Axis : Device {
   std::vector<char> moved;
   Axis(const char* n) : Device(n) { cls("vrAxis"); }
   void resize(unsigned n) { names.resize(n); values.resize(n); moved.resize(n); }
+  float value(unsigned i) { return i < values.size() ? values[i] : 0; }
+  bool hasMoved(unsigned i) { return i < moved.size() && moved[i]; }
 
   void setValue(unsigned i, float v) {
     if (i >= values.size() || values[i] == v) return;
@@ -192,7 +195,7 @@ UPCAST(vrTracker)
 SF(void*, new_vrButtons, (const char* n), return make<Buttons>(n);)
 DELETE(vrButtons)
 UPCAST(vrButtons)
-FN(int, Buttons, vrButtons_IsPressed, (void* self_, unsigned i), return s->has(i) && s->pressed[i];)
+FN(int, Buttons, vrButtons_IsPressed, (void* self_, unsigned i), return s->isPressed(i);)
 FN(int, Buttons, vrButtons_IsToggled__SWIG_0, (void* self_, unsigned i, int p), return s->toggled(i, p);)
 FN(int, Buttons, vrButtons_IsToggled__SWIG_1, (void* self_, unsigned i), return s->toggled(i, -1);)
 FN(void, Buttons, vrButtons_ClearEvents, (void* self_), s->clearEvents();)
@@ -210,8 +213,8 @@ FN(void, Buttons, vrButtons__SetToggledReleased, (void* self_, unsigned i, int v
 SF(void*, new_vrAxis, (const char* n), return make<Axis>(n);)
 DELETE(vrAxis)
 UPCAST(vrAxis)
-FN(float, Axis, vrAxis_GetValue, (void* self_, unsigned i), return i < s->values.size() ? s->values[i] : 0;)
-FN(int, Axis, vrAxis_HasMoved, (void* self_, unsigned i), return i < s->moved.size() && s->moved[i];)
+FN(float, Axis, vrAxis_GetValue, (void* self_, unsigned i), return s->value(i);)
+FN(int, Axis, vrAxis_HasMoved, (void* self_, unsigned i), return s->hasMoved(i);)
 GET(Axis, vrAxis_GetAxisNb, unsigned, (unsigned)s->values.size())
 FN(char*, Axis, vrAxis_GetAxisName, (void* self_, unsigned i), return i < s->names.size() ? dup(s->names[i]) : nullptr;)
 FN(void, Axis, vrAxis_SetValue, (void* self_, unsigned i, float v), s->setValue(i, v);)
@@ -224,9 +227,9 @@ SF(void*, new_vrJoystick, (const char* n), return make<Joystick>(n);)
 DELETE(vrJoystick)
 UPCAST(vrJoystick)
 FN(void, Joystick, vrJoystick_SetName, (void* self_, const char* n), REQ(n) s->rename(n);)
-FN(float, Joystick, vrJoystick_GetAxisValue, (void* self_, unsigned i), Axis* a = s->axis; return i < a->values.size() ? a->values[i] : 0;)
-FN(int, Joystick, vrJoystick_IsButtonPressed, (void* self_, unsigned i), return s->buttons->has(i) && s->buttons->pressed[i];)
-FN(int, Joystick, vrJoystick_HasAxisMoved, (void* self_, unsigned i), Axis* a = s->axis; return i < a->moved.size() && a->moved[i];)
+FN(float, Joystick, vrJoystick_GetAxisValue, (void* self_, unsigned i), return s->axis->value(i);)
+FN(int, Joystick, vrJoystick_IsButtonPressed, (void* self_, unsigned i), return s->buttons->isPressed(i);)
+FN(int, Joystick, vrJoystick_HasAxisMoved, (void* self_, unsigned i), return s->axis->hasMoved(i);)
 FN(int, Joystick, vrJoystick_IsButtonToggled__SWIG_0, (void* self_, unsigned i, int p), return s->buttons->toggled(i, p);)
 FN(int, Joystick, vrJoystick_IsButtonToggled__SWIG_1, (void* self_, unsigned i), return s->buttons->toggled(i, -1);)
 GET(Joystick, vrJoystick_GetAxisNb, unsigned, (unsigned)s->axis->values.size())

@@ -14,32 +14,44 @@ struct Interaction : Obj {
 };
 
 struct VirtualHand : Interaction {
-  Node *hand = nullptr, *realHand = nullptr, *virtualHand = nullptr, *head = nullptr;
-  float gogoStart = 0.3f, realMax = 0.6f, virtualMax = 5;
+  Node *hand = nullptr, *realHand = nullptr, *virtualHand = nullptr;
   VirtualHand(const char* n, const char* kind) : Interaction(n, "vrInteractionVirtualHand") { if (*kind) cls(kind); }
 
-  // The virtual hand follows the real hand; a gogo hand (one with a head) reaches further out
-  // along the line from the head through the real hand, once past the start distance.
+  // Where the virtual hand goes, from the real hand's world transform: the same place here.
+  virtual bool place(Mat& w) { return true; }
+
   void update() override {
     if (!realHand || !virtualHand) return;
     Mat w = realHand->world();
-    if (isA("vrInteractionVirtualHandGogo")) {
-      if (!head) return;
-      V3 h = pos(head->world()), r = pos(w), d{r.x - h.x, r.y - h.y, r.z - h.z};
-      float real = std::sqrt(d.x * d.x + d.y * d.y + d.z * d.z), reach = real;
-      if (real > gogoStart && realMax > gogoStart) {
-        float x = std::min(real, realMax) - gogoStart;
-        reach = std::min(real, realMax) + (virtualMax - realMax) * x * x / ((realMax - gogoStart) * (realMax - gogoStart));
-      }
-      if (real > 0) setPos(w, {h.x + d.x * reach / real, h.y + d.y * reach / real, h.z + d.z * reach / real});
-    }
-    virtualHand->setWorld(w);
+    if (place(w)) virtualHand->setWorld(w);
   }
 
   void forget(Ref* dead) override {
     Obj::forget(dead);
-    drop(hand, dead); drop(realHand, dead); drop(virtualHand, dead); drop(head, dead);
+    drop(hand, dead); drop(realHand, dead); drop(virtualHand, dead);
   }
+};
+
+// A gogo hand reaches further out along the line from the head through the real hand, once past
+// the start distance.
+struct GogoHand : VirtualHand {
+  Node* head = nullptr;
+  float gogoStart = 0.3f, realMax = 0.6f, virtualMax = 5;
+  GogoHand(const char* n, const char* kind) : VirtualHand(n, kind) {}
+
+  bool place(Mat& w) override {
+    if (!head) return false;
+    V3 h = pos(head->world()), r = pos(w), d{r.x - h.x, r.y - h.y, r.z - h.z};
+    float real = std::sqrt(d.x * d.x + d.y * d.y + d.z * d.z), reach = real;
+    if (real > gogoStart && realMax > gogoStart) {
+      float x = std::min(real, realMax) - gogoStart;
+      reach = std::min(real, realMax) + (virtualMax - realMax) * x * x / ((realMax - gogoStart) * (realMax - gogoStart));
+    }
+    if (real > 0) setPos(w, {h.x + d.x * reach / real, h.y + d.y * reach / real, h.z + d.z * reach / real});
+    return true;
+  }
+
+  void forget(Ref* dead) override { VirtualHand::forget(dead); drop(head, dead); }
 };
 
 struct WandNavigation : Interaction {
@@ -90,18 +102,18 @@ FN(void*, VirtualHand, vrInteractionVirtualHand_GetHandRawTransform, (void* self
    Node* n = s->realHand ? s->realHand : s->hand;
    return new Mat(n ? n->world() : Mat());)
 
-#define HANDS(cls) \
-  SF(void*, new_##cls, (const char* n), return make<VirtualHand>(n, #cls);) \
+#define HANDS(cls, T) \
+  SF(void*, new_##cls, (const char* n), return make<T>(n, #cls);) \
   DELETE(cls) \
   UPCAST(cls) \
   PROP(VirtualHand, cls, RealHandNode, Node*, realHand) \
   PROP(VirtualHand, cls, VirtualHandNode, Node*, virtualHand)
-HANDS(vrInteractionVirtualHandDirect)
-HANDS(vrInteractionVirtualHandGogo)
-PROP(VirtualHand, vrInteractionVirtualHandGogo, HeadNode, Node*, head)
-PROP(VirtualHand, vrInteractionVirtualHandGogo, GogoStartDistance, float, gogoStart)
-PROP(VirtualHand, vrInteractionVirtualHandGogo, RealDistanceMax, float, realMax)
-PROP(VirtualHand, vrInteractionVirtualHandGogo, VirtualDistanceMax, float, virtualMax)
+HANDS(vrInteractionVirtualHandDirect, VirtualHand)
+HANDS(vrInteractionVirtualHandGogo, GogoHand)
+PROP(GogoHand, vrInteractionVirtualHandGogo, HeadNode, Node*, head)
+PROP(GogoHand, vrInteractionVirtualHandGogo, GogoStartDistance, float, gogoStart)
+PROP(GogoHand, vrInteractionVirtualHandGogo, RealDistanceMax, float, realMax)
+PROP(GogoHand, vrInteractionVirtualHandGogo, VirtualDistanceMax, float, virtualMax)
 
 DELETE(vrInteractionNavigation)
 UPCAST(vrInteractionNavigation)
