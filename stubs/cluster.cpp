@@ -102,7 +102,9 @@ FN(void*, ClusterManager, vrClusterManager_GetClusterClient__SWIG_1, (void* self
 FN(void, ClusterManager, vrClusterManager_AddClusterClient, (void* self_, ClusterNode* c), if (c) { drop(s->clients, c); s->clients.push_back(c); })
 // The manager keeps the clients it makes for as long as it lives.
 FN(void*, ClusterManager, vrClusterManager_CreateClusterClient__SWIG_0, (void* self_),
-   s->clients.push_back(new ClusterNode(("Client" + std::to_string(s->clients.size())).c_str(), "vrClusterClient"));
+   size_t i = s->clients.size();
+   while (s->client("Client" + std::to_string(i))) ++i;
+   s->clients.push_back(new ClusterNode(("Client" + std::to_string(i)).c_str(), "vrClusterClient"));
    return s->clients.back();)
 FN(void*, ClusterManager, vrClusterManager_CreateClusterClient__SWIG_1, (void* self_, const char* n), REQ(n)
    s->clients.push_back(new ClusterNode(n, "vrClusterClient"));

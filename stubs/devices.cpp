@@ -145,7 +145,7 @@ FIELD(Event, vrEvent, eventType, int)
 FIELD(Event, vrEvent, source, Sender*)
 FIELD(Event, vrEvent, originalSource, Sender*)
 FN(void, Event, vrEvent_AddRef, (void* self_), ++s->refs;)
-FN(void, Event, vrEvent_Release, (void* self_), --s->refs;)
+FN(void, Event, vrEvent_Release, (void* self_), s->release();)
 
 #define EVENT(cls, T) \
   SF(void*, cls##_Cast, (Ref* e), return dynamic_cast<T*>(e);) \

@@ -200,9 +200,11 @@ FN(void, WebView, vrWebView_SetURL, (void* self_, const char* u), REQ(u)
 PROP(WebView, vrWebView, Zoom, float, zoom)
 GET(WebView, vrWebView_GetImage, void*, s->image)
 FN(void, WebView, vrWebView_SetImage, (void* self_, Image* i),
-   if (s->ownsImage && i != s->image) delete s->image;
+   if (i == s->image) return;
+   if (s->ownsImage) delete s->image;
    s->image = i;
-   s->ownsImage = false;)
+   s->ownsImage = false;
+   s->resize(s->width, s->height);)
 GET(WebView, vrWebView_CanGoBack, int, s->at > 0)
 FN(void, WebView, vrWebView_GoBack, (void* self_), if (s->at > 0) --s->at;)
 GET(WebView, vrWebView_CanGoForward, int, s->at + 1 < s->history.size())

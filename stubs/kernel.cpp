@@ -73,12 +73,13 @@ void Obj::broadcast(Event* e) {
 void Obj::clearEvents() {
   std::vector<Event*> own;
   own.swap(ownEvents);
-  for (Event* e : own) delete e;
+  for (Event* e : own) e->release();
   events.clear();
 }
 
 void Obj::queue(Event* e) {
   e->source = e->originalSource = this;
+  e->queued = true;
   events.push_back(e);
   ownEvents.push_back(e);
 }

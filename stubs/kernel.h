@@ -135,8 +135,10 @@ struct Sender;
 struct Event : Ref {
   unsigned timestamp;
   int eventType = 0, refs = 1;
+  bool queued = false;  // made by a queue, which holds one reference; else its owning wrapper deletes it
   Sender *source = nullptr, *originalSource = nullptr;
   Event();
+  void release() { if (--refs == 0 && queued) delete this; }
   void forget(Ref* dead) override { drop(source, dead); drop(originalSource, dead); }
 };
 
@@ -151,7 +153,7 @@ struct Obj : Sender {
   std::vector<Prop*> props;
   Obj* owner = nullptr;
   bool readOnly = false, dump = true;
-  std::vector<Event*> events, ownEvents;  // the queue, and those of its events it deletes
+  std::vector<Event*> events, ownEvents;  // the queue, and those of its events it holds a reference to
   Obj(const char* n);
   ~Obj();
   void cls(const char* typeName);  // the object's class, derived from its current type
@@ -159,7 +161,7 @@ struct Obj : Sender {
   bool handle(Event* e) override;
   virtual void broadcast(Event* e);
   virtual void clearEvents();
-  void queue(Event* e);  // adds an event this object made and deletes on ClearEvents
+  void queue(Event* e);  // adds an event this object made and releases on ClearEvents
   void forget(Ref* dead) override;
 };
 Obj* findObject(const std::string& name);

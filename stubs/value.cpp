@@ -37,13 +37,14 @@ static const char* g_extNames[] = {"vec2", "vec3", "vec4", "quat", "matrix", "vr
 static void number(std::string& o, double d, bool maxPrecision, bool single) {
   if (!std::isfinite(d)) { o += "null"; return; }
   char b[40];
+  std::string best;
   int most = single ? 9 : 17;
   // Without maximum precision, the shortest text that reads back as the same number.
   for (int p = maxPrecision ? most : 1; p <= most; ++p) {
     snprintf(b, sizeof b, "%.*g", p, d);
-    if (single ? strtof(b, nullptr) == (float)d : strtod(b, nullptr) == d) break;
+    if ((single ? strtof(b, nullptr) == (float)d : strtod(b, nullptr) == d) && (best.empty() || strlen(b) <= best.size())) best = b;
   }
-  o += b;
+  o += best;
 }
 
 static void quote(std::string& o, const std::string& s) {

@@ -91,6 +91,10 @@ public class ClusterTests {
 
     manager.RemoveClusterClient(left);
     Assert.Equal(1u, manager.GetClusterClientNb());
+    vrClusterClient another = manager.CreateClusterClient();
+    Assert.True(manager.CheckConsistency());
+    Assert.Equal(another.GetId(), manager.GetClusterClient(another.GetName()).GetId());
+    manager.RemoveClusterClient(another);
     manager.AddClusterClient(left);
     Assert.Equal("Left", manager.GetClusterClient(1).GetName());
     var own = new vrClusterServer("Master");

@@ -97,7 +97,11 @@ public class DeviceTests {
     Assert.Equal(1u, pressed.index);
     Assert.Equal((int)(VRButtonEventFlags.VRButtonEventPressedFlag | VRButtonEventFlags.VRButtonEventStateChangedFlag), pressed.state);
 
+    pressed.AddRef();
     buttons.ClearEvents();
+    for (int i = 0; i < 50; i++) new vrObject("Filler" + i);
+    Assert.Equal(5, pressed.state);
+    pressed.Release();
     Assert.False(buttons.IsToggled(1));
     Assert.Equal(0u, buttons.GetEventsNb());
     buttons.SetPressedState(1, false);

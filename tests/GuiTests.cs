@@ -98,6 +98,11 @@ public class GuiTests {
     var image = new vrImage("Mine", 1, 1);
     view.SetImage(image);
     Assert.Equal("Mine", view.GetImage().GetName());
+    Assert.Equal(20u, image.GetWidth());
+    var keeper = new vrWebView("Keeper", "", 4, 4);
+    keeper.SetImage(keeper.GetImage());
+    keeper.Dispose();
+    Assert.Null(vrValue.FromJSON("{\"vrType\":\"vrObject\",\"value\":\"Keeper.Image\"}").GetVrObject());
     image.Dispose();
     Assert.Null(view.GetImage());
     var given = new vrImage("Given", 1, 1);

@@ -140,6 +140,8 @@ public class ValueTests {
     Assert.Equal(json, v.ToJSON(true));
     Assert.Equal(json, vrValue.FromJSON(json).ToJSON());
     Assert.Contains("\"n\":0.1,", json);
+    Assert.Equal("100", new vrValue(100).ToJSON());
+    Assert.Contains("[100,1000,-300]", new vrValue(new vrVec3(100, 1000, -300)).ToJSON());
     Assert.Contains("\"n\":0.10000000000000001,", v.ToJSON(true, true));
     Assert.Equal(v.ToJSON(true, true), vrValue.FromJSON(v.ToJSON(true, true)).ToJSON(true, true));
     Assert.Equal("JsonTarget", vrValue.FromJSON(json)["obj"].GetVrObject().GetName());
