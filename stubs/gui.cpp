@@ -124,7 +124,7 @@ struct GUIRenderer : Obj {
   void forget(Ref* dead) override {
     Obj::forget(dead);
     drop(view, dead);
-    renderers.erase((Widget*)dead);
+    for (auto it = renderers.begin(); it != renderers.end(); ++it) if ((Ref*)it->first == dead) { renderers.erase(it); break; }
   }
 };
 
